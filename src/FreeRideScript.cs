@@ -1,0 +1,49 @@
+using UnityEngine;
+
+public class FreeRideScript : MonoBehaviour {
+
+    public GameObject freeSlide;
+    public GameObject targetPoint;
+    GameObject currentSlide;
+
+    // Use this for initialization
+    void Start () {
+        targetPoint = GameObject.Find("LastPoint");
+        currentSlide = GameObject.Find("FreeRideSlide");
+		
+	}
+    void OnTriggerEnter(Collider other)
+    {
+
+        if (other.gameObject.name == "NextCol")
+        {
+            // Spawns the next slide at the current end marker, then removes the marker so the next
+            // Find returns the new slide's one.
+            Instantiate(freeSlide, targetPoint.transform.position, targetPoint.transform.rotation);
+            Destroy(targetPoint);
+            // The delays give the new slide time to exist; the old slide is kept for 20 s so the
+            // car is off it.
+            Invoke("GetNextTarget", 5f);
+            Invoke("DestroySlide", 20f);
+        }
+        if (other.gameObject.tag == "Ground")
+        {
+            // Touching the ground restarts the scene.
+            Application.LoadLevel(Application.loadedLevel);
+        }
+    }
+    void GetNextTarget()
+    {
+        targetPoint = GameObject.Find("LastPoint");
+    }
+    void DestroySlide()
+    {
+        Destroy(currentSlide);
+        Invoke("getnewSlide", 5f);
+    }
+    void getnewSlide()
+    {
+        // Later slides are spawned as clones, so only the first is found by its plain name.
+        currentSlide = GameObject.Find("FreeRideSlide(Clone)");
+    }
+}

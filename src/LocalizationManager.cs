@@ -1,0 +1,94 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Lazy singleton holding two key-value tables loaded from the Resources text assets "zh" and "en".
+/// </summary>
+public class LocalizationManager
+{
+    private static LocalizationManager _instance;
+    private const string chinese = "zh";
+    private const string english = "en";
+    public string language = chinese;
+    private Dictionary<string, string> dic1 = new Dictionary<string, string>();
+    private Dictionary<string, string> dic2 = new Dictionary<string, string>();
+    public LocalizationManager()
+    {
+        TextAsset text = Resources.Load<TextAsset>(chinese);
+        var file = text.text;
+        var contents = file.Split('\n');
+        foreach (var content in contents)
+        {
+            // Empty lines are skipped, but a trailing '\r' would stay in the value.
+            if (string.IsNullOrEmpty(content))
+            {
+                continue;
+            }
+            // Lines are key=value. Only the first two parts are kept, so a value with another '='
+            // gets cut, and a line with no '=' throws. A duplicate key throws in Add.
+            var dictionary_ = content.Split('=');
+            dic1.Add(dictionary_[0], dictionary_[1]);
+        }
+
+        TextAsset text2 = Resources.Load<TextAsset>(english);
+        var file2 = text2.text;
+        var contents2 = file2.Split('\n');
+        foreach (var content in contents2)
+        {
+            if (string.IsNullOrEmpty(content))
+            {
+                continue;
+            }
+            var dictionary_ = content.Split('=');
+            dic2.Add(dictionary_[0], dictionary_[1]);
+        }
+    }
+
+    public static LocalizationManager GetInstance
+    {
+        get
+        {
+            if (_instance == null)
+            {
+                _instance = new LocalizationManager();
+                // On first access the saved choice is overwritten with zh, so every launch starts
+                // in Chinese.
+                PlayerPrefs.SetString("lang", chinese);
+                _instance.setLang(PlayerPrefs.GetString("lang"));
+            }
+            return _instance;
+        }
+    }
+
+    public void setLang(string lan)
+    {
+        language = lan;
+        PlayerPrefs.SetString("lang", lan);
+    }
+
+    public string GetValue(string key)
+    {
+        // Every language other than zh reads the English table.
+        if (language == chinese)
+        {
+            if (!dic1.ContainsKey(key))
+            {
+                // Returns null when the key is missing in the current language.
+                return null;
+            }
+            string str = null;
+            dic1.TryGetValue(key, out str);
+            return str;
+        }
+        else
+        {
+            if (!dic2.ContainsKey(key))
+            {
+                return null;
+            }
+            string str = null;
+            dic2.TryGetValue(key, out str);
+            return str;
+        }
+    }
+}
