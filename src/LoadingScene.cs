@@ -14,6 +14,13 @@ public class LoadingScene : MonoBehaviour {
         Invoke("showad", 2f);
         Invoke("loadlevel", 4f);
     }
+    void showad()
+    {
+        // Each of these reaches the host only on its own channel.
+        Constant.instance.openInsert();
+        Constant.instance.openInsertVO();
+        Constant.instance.openInsertOP();
+    }
     void loadlevel()
     {
         Application.LoadLevel(2);
