@@ -134,6 +134,7 @@ public static class BuildList
         level.gameObject.AddComponent<AudioSource>().enabled = false;
         level.DescriptionPanel = Obj("DescriptionPanel", canvas, active: false);
         level.DescText = Label("DescText", level.DescriptionPanel.transform);
+        level.DescText.text = "Reach the finish line ahead of your rivals";
         level.gameplayPanel = ui.GamePlayPanel;
         level.countpanel = Obj("CountPanel", canvas, active: false);
         level.startSound = new[] { "count3", "count2", "count1", "go" }.Select(Art<AudioClip>).ToArray();

@@ -95,8 +95,11 @@ namespace UnityEngine
         /// <summary>Calls the method on every script of this object, as the Android side's message does.</summary>
         public void SendMessage(string methodName)
         {
-            foreach (MonoBehaviour m in components.OfType<MonoBehaviour>().ToList())
-                Player.Call(m, methodName, true);
+            List<MonoBehaviour> receivers = components.OfType<MonoBehaviour>().Where(m => m.GetType().GetMethod(methodName) != null).ToList();
+            if (receivers.Count == 0)
+                Debug.LogError("SendMessage " + methodName + " has no receiver!");
+            foreach (MonoBehaviour m in receivers)
+                Player.Call(m, methodName);
         }
 
         public static GameObject Find(string name)

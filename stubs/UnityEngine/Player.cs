@@ -152,8 +152,20 @@ namespace UnityEngine
             Console.WriteLine("scene " + level + " " + levelName);
             foreach (GameObject go in objects.Where(o => o.activeInHierarchy))
             {
-                string text = go.GetComponent<UI.Text>()?.text, sprite = go.GetComponent<UI.Image>()?.sprite?.name;
-                Console.WriteLine("  " + Path(go.transform) + (text == null ? "" : " \"" + text + "\"") + (sprite == null ? "" : " [" + sprite + "]"));
+                string line = "  " + Path(go.transform);
+                foreach (Component c in go.components)
+                {
+                    if (c is UI.Text t)
+                        line += " \"" + t.text + "\"";
+                    if (c is UI.Image i)
+                        line += (i.sprite == null ? "" : " [" + i.sprite.name + "]") + (i.fillAmount < 1 ? " fill " + i.fillAmount.ToString("0.00") : "");
+                    if (c is UI.Button b && !b.interactable)
+                        line += " not interactable";
+                    if (c is Behaviour h && !h.enabled || c is MeshRenderer r && !r.enabled)
+                        line += " -" + c.GetType().Name;
+                }
+                Vector3 p = go.transform.position;
+                Console.WriteLine(line + (p.x == 0 && p.y == 0 && p.z == 0 ? "" : " at " + p));
             }
             foreach (var p in PlayerPrefs.prefs.OrderBy(p => p.Key))
                 Console.WriteLine("  PlayerPrefs " + p.Key + " = " + p.Value);
