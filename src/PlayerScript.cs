@@ -119,6 +119,6 @@ public class PlayerScript : MonoBehaviour {
 	void ActivateFinsihImage()
 	{
 		print("aya hon na");
-		raceManager.GetComponent<UIController>().finishImage.SetActive(true);
+		UIManager.GetComponent<UIController>().finishImage.SetActive(true);
 	}
 }

@@ -36,6 +36,28 @@ static class Play
             Program.Command(Program.Words(line));
     }
 
+    /// <summary>What the game printed since the last call.</summary>
+    public static string Said()
+    {
+        string text = Output.ToString();
+        Output.GetStringBuilder().Clear();
+        return text;
+    }
+
+    /// <summary>A race level with the opponents past checkpoint 1 and the player past 1 and 2, so the
+    /// player leads with 3 overtakes.</summary>
+    public static void Lead(string level, string mode)
+    {
+        Open(level);
+        StoreManager.gameMode = mode;
+        Do("enter Opponent1 1", "enter Opponent2 1", "enter Opponent3 1", "enter PlayerCar 1", "enter PlayerCar 2");
+    }
+
+    public static T Get<T>(string name)
+    {
+        return Find(name).GetComponent<T>();
+    }
+
     public static GameObject Find(string name)
     {
         return GameObject.Find(name);
@@ -43,6 +65,6 @@ static class Play
 
     public static string Text(string name)
     {
-        return Find(name).GetComponent<UnityEngine.UI.Text>().text;
+        return Get<UnityEngine.UI.Text>(name).text;
     }
 }
