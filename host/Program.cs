@@ -33,7 +33,7 @@ public static class Program
             {
                 Command(Words(line));
             }
-            catch (Exception e) when (e is IndexOutOfRangeException || e is ArgumentOutOfRangeException || e is FormatException)
+            catch (Exception e) when (e is IndexOutOfRangeException || e is ArgumentOutOfRangeException || e is FormatException || e is NullReferenceException)
             {
                 Console.WriteLine("Bad command: " + line);
             }
