@@ -24,17 +24,17 @@ namespace UnityEngine
             go.kept = true;
         }
 
-        /// <summary>Deep-copies an object with its children and components into the scene, named
+        /// <summary>Deep-copies a GameObject with its children and components into the scene, named
         /// "name(Clone)", and runs its Awake.</summary>
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
-            GameObject copy = (original as GameObject ?? ((Component)(Object)original).gameObject).Copy(null);
+            GameObject copy = ((GameObject)(Object)original).Copy(null);
             copy.name += "(Clone)";
             copy.transform.position = position;
             copy.transform.rotation = rotation;
             Player.Join(copy);
             Player.Wake(copy);
-            return original is GameObject ? (T)(Object)copy : (T)(Object)copy.components.First(c => c.GetType() == original.GetType());
+            return (T)(Object)copy;
         }
 
         public static T FindObjectOfType<T>() where T : Object

@@ -194,7 +194,7 @@ namespace UnityEngine
         }
 
         /// <summary>Calls a script's method by name; an exception it throws is logged and the frame goes on.</summary>
-        public static void Call(MonoBehaviour m, string method, bool required = false, params object[] args)
+        internal static void Call(MonoBehaviour m, string method, bool required = false, params object[] args)
         {
             MethodInfo info = m.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
             if (info == null)
