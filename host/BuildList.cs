@@ -144,6 +144,7 @@ public static class BuildList
         RaceManager race = Obj("RaceManager").AddComponent<RaceManager>();
         race.totalCheckPoints = 5;
         race.totalTime = raceTimes[number - 1];
+        race.totalLaps = number == 4 ? 2 : 1;
         race.levelClearedReward = 1000 * number;
         race.positionText = Label("PositionText", play);
         race.currentLapText = Label("CurrentLapText", play);

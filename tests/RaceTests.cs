@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityStandardAssets.ImageEffects;
@@ -52,19 +51,22 @@ public class RaceTests
     }
 
     [Fact]
-    public void WinningCareerLevelOneClearsItAndOpensLevelTwo()
+    public void WinningLevelOneInEitherModeClearsItAndOpensLevelTwo()
     {
-        Play.Lead("Level1", "carrier");
-        Play.Do("enter PlayerCar 3", "enter PlayerCar 4", "enter PlayerCar 5");
-        Assert.NotNull(Play.Find("LevelCompletedPanel"));
-        Assert.Equal(1000 + 300, PlayerPrefs.GetInt("UserEarnedCash"));
-        Assert.Equal(3, PlayerPrefs.GetInt("MaxClearedLevelNo"));
-        Assert.Equal(0, Time.timeScale);
-        Play.Do("click Manager LoadNextLevelButton");
-        Assert.NotNull(Play.Find("LevelSelectionPanel"));
-        Assert.Equal("Level2", StoreManager.levelSelected);
-        Play.Do("click StoreManager Level2Button");
-        Assert.NotNull(Play.Find("RaceButton"));
+        foreach (var (mode, key) in new[] { ("carrier", "MaxClearedLevelNo"), ("timeChallange", "MaxClearedLevelNoTimer") })
+        {
+            Play.Lead("Level1", mode);
+            Play.Do("enter PlayerCar 3", "enter PlayerCar 4", "enter PlayerCar 5");
+            Assert.NotNull(Play.Find("LevelCompletedPanel"));
+            Assert.Equal(1000 + 300, PlayerPrefs.GetInt("UserEarnedCash"));
+            Assert.Equal(3, PlayerPrefs.GetInt(key));
+            Assert.Equal(0, Time.timeScale);
+            Play.Do("click Manager LoadNextLevelButton");
+            Assert.NotNull(Play.Find("LevelSelectionPanel"));
+            Assert.Equal("Level2", StoreManager.levelSelected);
+            Play.Do("click StoreManager Level2Button");
+            Assert.NotNull(Play.Find("RaceButton"));
+        }
     }
 
     [Fact]
@@ -77,8 +79,13 @@ public class RaceTests
             {
                 Play.Lead("Level" + level, "carrier");
                 PlayerPrefs.SetInt("MaxClearedLevelNo", place == 1 ? 7 : 0);
+                // Level4 has 2 laps: the player is on the second, at checkpoint 2, before the rivals move.
+                if (level == 4)
+                    Play.Do("enter PlayerCar 3", "enter PlayerCar 4", "enter PlayerCar 5", "enter PlayerCar 1", "enter PlayerCar 2");
+                string[] rivalPath = level == 4 ? new[] { "2", "3", "4", "5", "2", "3", "4" } : new[] { "2", "3", "4" };
                 for (int i = 1; i < place; i++)
-                    Play.Do("enter Opponent" + i + " 2", "enter Opponent" + i + " 3", "enter Opponent" + i + " 4");
+                    foreach (string point in rivalPath)
+                        Play.Do("enter Opponent" + i + " " + point);
                 Play.Do("enter PlayerCar 3", "enter PlayerCar 4", "enter PlayerCar 5");
                 bool cleared = place <= lowestClearingPlace[level - 1];
                 string where = "Level" + level + " place " + place;
@@ -126,9 +133,8 @@ public class RaceTests
         {
             Play.Open();
             StoreManager.gameMode = mode;
-            Action level1 = Player.BuildList[3].Build;
-            Player.BuildList[3].Build = () => { level1(); Play.Get<RaceManager>("RaceManager").totalLaps = 2; };
-            Play.Do("load Level1", "enter PlayerCar startcollider");
+            Play.Do("load Level4", "enter PlayerCar startcollider");
+            Assert.Equal("1", Play.Text("CurrentLapText"));
             Assert.False(Play.Get<BoxCollider>("startcollider").isTrigger);
             Play.Do("enter PlayerCar 1");
             Assert.True(Play.Get<BoxCollider>("startcollider").isTrigger);

@@ -68,6 +68,24 @@ namespace UnityEngine
             return new Quaternion(ax * s, ay * s, az * s, (float)Math.Cos(half));
         }
 
+        /// <summary>The z, x, y angles in degrees (0 to 360) that Euler would take to give this rotation.</summary>
+        public Vector3 eulerAngles
+        {
+            get
+            {
+                double ex = Math.Asin(Math.Max(-1, Math.Min(1, 2 * (w * x - y * z))));
+                double ey = Math.Atan2(2 * (w * y + x * z), 1 - 2 * (x * x + y * y));
+                double ez = Math.Atan2(2 * (w * z + x * y), 1 - 2 * (x * x + z * z));
+                return new Vector3(Degrees(ex), Degrees(ey), Degrees(ez));
+            }
+        }
+
+        static float Degrees(double radians)
+        {
+            double d = radians * 180 / Math.PI;
+            return (float)Math.Round(d < 0 ? d + 360 : d, 1) % 360;
+        }
+
         public static Quaternion operator *(Quaternion a, Quaternion b)
         {
             return new Quaternion(
@@ -98,5 +116,10 @@ namespace UnityEngine
 
         public static Color cyan { get { return new Color(0, 1, 1, 1); } }
         public static Color white { get { return new Color(1, 1, 1, 1); } }
+
+        public override string ToString()
+        {
+            return "RGBA(" + r.ToString("0.0") + ", " + g.ToString("0.0") + ", " + b.ToString("0.0") + ", " + a.ToString("0.0") + ")";
+        }
     }
 }

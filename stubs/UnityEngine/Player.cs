@@ -128,10 +128,10 @@ namespace UnityEngine
         }
 
         /// <summary>A and B touch: "Enter", "Stay" or "Exit" of a trigger, or null for a collision.
-        /// Every script of both objects is told, each given the other's collider.</summary>
+        /// Every script of both objects is told, each given the other's collider. Paused, no physics steps, so none is.</summary>
         public static void Contact(string trigger, GameObject a, GameObject b)
         {
-            if (!a.activeInHierarchy || !b.activeInHierarchy)
+            if (Time.timeScale == 0 || !a.activeInHierarchy || !b.activeInHierarchy)
                 return;
             Tell(a, b, trigger);
             Tell(b, a, trigger);
@@ -146,10 +146,11 @@ namespace UnityEngine
                     Call(m, trigger == null ? "OnCollisionEnter" : "OnTrigger" + trigger, false, arg);
         }
 
-        /// <summary>Prints the scene, its active objects, each Text's value and the PlayerPrefs.</summary>
+        /// <summary>Prints the scene and the time scale, its active objects with what the scripts change on
+        /// them (each Text's value, sprites, colours, cars, bodies, positions, rotations) and the PlayerPrefs.</summary>
         public static void Show()
         {
-            Console.WriteLine("scene " + level + " " + levelName);
+            Console.WriteLine("scene " + level + " " + levelName + (Time.timeScale == 1 ? "" : " timeScale " + Time.timeScale));
             foreach (GameObject go in objects.Where(o => o.activeInHierarchy))
             {
                 string line = "  " + Path(go.transform);
@@ -158,14 +159,25 @@ namespace UnityEngine
                     if (c is UI.Text t)
                         line += " \"" + t.text + "\"";
                     if (c is UI.Image i)
-                        line += (i.sprite == null ? "" : " [" + i.sprite.name + "]") + (i.fillAmount < 1 ? " fill " + i.fillAmount.ToString("0.00") : "");
+                        line += (i.sprite == null ? "" : " [" + i.sprite.name + "]") + (i.fillAmount < 1 ? " fill " + i.fillAmount.ToString("0.00") : "")
+                            + (i.color.r < 1 || i.color.g < 1 || i.color.b < 1 || i.color.a < 1 ? " color " + i.color : "");
+                    if (c is CanvasGroup g && g.alpha != 1)
+                        line += " alpha " + g.alpha.ToString("0.00");
+                    if (c is RCCCarControllerV2 car)
+                        line += (car.maxspeed == 0 ? "" : " maxspeed " + car.maxspeed) + (car.engineRunning ? "" : " engine off")
+                            + (car.useAccelerometerForSteer ? " accelerometer steer" : "") + (car.steeringWheelControl ? " steering wheel" : "")
+                            + (car.brakeInput == 0 ? "" : " brake " + car.brakeInput.ToString("0.00"));
+                    if (c is Rigidbody body && body.constraints != RigidbodyConstraints.None)
+                        line += " " + body.constraints;
                     if (c is UI.Button b && !b.interactable)
                         line += " not interactable";
                     if (c is Behaviour h && !h.enabled || c is MeshRenderer r && !r.enabled)
                         line += " -" + c.GetType().Name;
                 }
                 Vector3 p = go.transform.position;
-                Console.WriteLine(line + (p.x == 0 && p.y == 0 && p.z == 0 ? "" : " at " + p));
+                Quaternion q = go.transform.rotation;
+                line += p.x == 0 && p.y == 0 && p.z == 0 ? "" : " at " + p;
+                Console.WriteLine(line + (Math.Abs(q.w) > 0.999999f ? "" : " rotated " + q.eulerAngles));
             }
             foreach (var p in PlayerPrefs.prefs.OrderBy(p => p.Key))
                 Console.WriteLine("  PlayerPrefs " + p.Key + " = " + p.Value);
