@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 public class FreeRideScript : MonoBehaviour {
@@ -5,6 +6,7 @@ public class FreeRideScript : MonoBehaviour {
     public GameObject freeSlide;
     public GameObject targetPoint;
     GameObject currentSlide;
+    Queue<GameObject> spawnedSlides = new Queue<GameObject>();
 
     // Use this for initialization
     void Start () {
@@ -19,7 +21,7 @@ public class FreeRideScript : MonoBehaviour {
         {
             // Spawns the next slide at the current end marker, then removes the marker so the next
             // Find returns the new slide's one.
-            Instantiate(freeSlide, targetPoint.transform.position, targetPoint.transform.rotation);
+            spawnedSlides.Enqueue(Instantiate(freeSlide, targetPoint.transform.position, targetPoint.transform.rotation));
             Destroy(targetPoint);
             // The delays give the new slide time to exist; the old slide is kept for 20 s so the
             // car is off it.
@@ -43,7 +45,7 @@ public class FreeRideScript : MonoBehaviour {
     }
     void getnewSlide()
     {
-        // Later slides are spawned as clones, so only the first is found by its plain name.
-        currentSlide = GameObject.Find("FreeRideSlide(Clone)");
+        // Slides are removed in the order they were spawned, however many are out at once.
+        currentSlide = spawnedSlides.Dequeue();
     }
 }

@@ -32,7 +32,7 @@ public class OpponentScript : MonoBehaviour {
 				if(opponentCheckPoint == totalCheckPoints){
 				
 						opponentLap ++;
-						opponentCheckPoint = 1;
+						opponentCheckPoint = 0;
 					}
 			if(opponentLap > totalLaps){
 		

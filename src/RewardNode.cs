@@ -16,7 +16,11 @@ public class RewardNode : MonoBehaviour {
     /// 设置奖励
     /// </summary>
     public void RewardSuccess(){
-        // Needs a StoreManager in the loaded scene, or it throws.
-        FindObjectOfType<StoreManager>().RewardCoins();
+        // Without a StoreManager in the loaded scene the coins go straight to the saved cash.
+        StoreManager store = FindObjectOfType<StoreManager>();
+        if (store != null)
+            store.RewardCoins();
+        else
+            PlayerPrefs.SetInt("UserEarnedCash", PlayerPrefs.GetInt("UserEarnedCash") + 10000);
     }
 }

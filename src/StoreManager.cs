@@ -81,7 +81,7 @@ public class StoreManager : MonoBehaviour
             MusicController.GetComponent<AudioSource>().enabled = true;
         }
         if (ActiveItemIndicator.Length > 0)
-            ActiveItemIndicator[0].color = Color.cyan;
+            ActiveItemIndicator[currentItem].color = Color.cyan;
 
         totalEarnedCash.text = PlayerPrefs.GetInt("UserEarnedCash") + "";
         totalItems = forSaleItems.Length;

@@ -25,7 +25,7 @@ public class TouchScroll : MonoBehaviour {
 				{
 					if (GetComponent<RectTransform>().anchoredPosition.x > -600)
 					{
-					transform.Translate (touchDeltaPosition.x + 10f * speed, 0, 0);
+					transform.Translate (touchDeltaPosition.x * 10f * speed, 0, 0);
 					}
 				}
 			}

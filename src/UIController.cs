@@ -324,15 +324,16 @@ public class UIController : MonoBehaviour {
 		showDescription ();
 	}
 
-	/// <summary>
-	/// Only the steering-wheel flag is set here; useAccelerometerForSteer keeps whatever value it
-	/// had.
-	/// </summary>
 	public void SelectControlSteering(){
+		steer.useAccelerometerForSteer = false;
 		steer.steeringWheelControl = true;
+		steer2.useAccelerometerForSteer = false;
 		steer2.steeringWheelControl = true;
+		steer3.useAccelerometerForSteer = false;
 		steer3.steeringWheelControl = true;
+		steer4.useAccelerometerForSteer = false;
 		steer4.steeringWheelControl = true;
+		steer5.useAccelerometerForSteer = false;
 		steer5.steeringWheelControl = true;
 		selectionControl.SetActive (false);
 		controlType = ControlTypes.STEERING;

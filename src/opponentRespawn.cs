@@ -32,7 +32,7 @@ public class opponentRespawn : MonoBehaviour {
 				curentSpawnPoint = spawnPoints[0];
 				
 			}
-			else if (a > 0) {//a begins from 1 to check other respawns distance from player
+			if (a > 0 || spawnPoints.Length == 1) {//a begins from 1 to check other respawns distance from player, or is 0 when there is only one
 				
 				currentDistance = Vector3.Distance (spawnPoints[a].transform.position, playerCar.transform.position);
 				
@@ -51,9 +51,8 @@ public class opponentRespawn : MonoBehaviour {
 					playerCar.transform.position = respawnPosition;
 					
 					
-					// Uses the raw quaternion components x, y, z as Euler angles; with y around 0
-					// to 1, subtracting 30 sets a yaw of about -30 degrees.
-					rotation = Quaternion.Euler (curentSpawnPoint.transform.rotation.x, curentSpawnPoint.transform.rotation.y - 30, curentSpawnPoint.transform.rotation.z);
+					// Faces the spawn point's direction, turned 30 degrees to the left.
+					rotation = Quaternion.Euler (curentSpawnPoint.transform.eulerAngles.x, curentSpawnPoint.transform.eulerAngles.y - 30, curentSpawnPoint.transform.eulerAngles.z);
 					playerCar.transform.rotation = rotation;
 					
 				}

@@ -61,6 +61,9 @@ public class GarageTests
         Assert.Contains("Android: openVideo()", Play.Said());
         Assert.Equal("10000", Play.Text("TotalCashText"));
         Assert.Equal(10000, PlayerPrefs.GetInt("UserEarnedCash"));
+        Play.Open("Home");
+        Play.Do("click Menu onReward");
+        Assert.Equal(10000, PlayerPrefs.GetInt("UserEarnedCash"));
     }
 
     [Fact]

@@ -8,8 +8,10 @@ public class HelperTests
     {
         Play.Open("Home");
         RectTransform scroll = Play.Get<RectTransform>("ScrollPanel");
-        Play.Do("drag -50");
-        Assert.Equal(-340f, scroll.anchoredPosition.x);
+        Play.Do("drag -5");
+        Assert.Equal(-350f, scroll.anchoredPosition.x);
+        Play.Do("drag 3");
+        Assert.Equal(-320f, scroll.anchoredPosition.x);
         Play.Do("drag -400", "drag -400", "wait 0.02");
         Assert.Equal(-599f, scroll.anchoredPosition.x);
 

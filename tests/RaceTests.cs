@@ -242,7 +242,7 @@ public class RaceTests
         Assert.All(cars, c => Assert.True(c.useAccelerometerForSteer && !c.steeringWheelControl));
         Assert.Equal(ui.tiltbrake.position, ui.brake.transform.position);
         Play.Do("click Manager SelectControlSteering");
-        Assert.All(cars, c => Assert.True(c.useAccelerometerForSteer && c.steeringWheelControl));
+        Assert.All(cars, c => Assert.True(!c.useAccelerometerForSteer && c.steeringWheelControl));
         Play.Do("click Manager buttonscontrol");
         Assert.All(cars, c => Assert.False(c.useAccelerometerForSteer || c.steeringWheelControl));
         Play.Do("click Manager Brake1");
@@ -298,6 +298,12 @@ public class RaceTests
             Play.Do("move Opponent3 5 0 " + z, "enter Opponent3 Ground");
             Assert.Equal(new Vector3(0, 1, spawn), Play.Find("Opponent3").transform.position);
         }
+        GameObject only = Play.Find("SpawnPoint3");
+        only.transform.rotation = Quaternion.Euler(0, 90, 0);
+        Play.Get<opponentRespawn>("Opponent3").spawnPoints = new[] { only };
+        Play.Do("move Opponent3 5 0 10", "enter Opponent3 Ground");
+        Assert.Equal(new Vector3(0, 1, 300), Play.Find("Opponent3").transform.position);
+        Assert.Equal(new Vector3(0, 60, 0), Play.Find("Opponent3").transform.eulerAngles);
         Button respawn = Play.Get<Button>("Respawn");
         Play.Do("enter PlayerCar JumpZone");
         Assert.True(respawn.interactable);

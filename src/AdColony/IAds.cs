@@ -252,7 +252,7 @@ namespace AdColony {
         /// <summary>
         /// Allow recieving notification dialog boxes.
         /// </summary>
-        Alert  = 3,
+        Alert  = 1 << 2,
     };
 
     /// <summary>

@@ -186,6 +186,7 @@ namespace UnityEngine
         internal List<Transform> children = new List<Transform>();
         public Vector3 localPosition;
         public Quaternion rotation = Quaternion.identity;
+        public Vector3 eulerAngles { get { return rotation.eulerAngles; } }
 
         public Transform parent
         {
