@@ -19,7 +19,7 @@ public class PlayerCarExtraEffects : MonoBehaviour {
 
     AudioClip BoostSound;
 
-    GameObject UIController;
+    GameObject levelManager;
 
     float maxspeed, enginetorque;
 
@@ -33,7 +33,7 @@ public class PlayerCarExtraEffects : MonoBehaviour {
         maxspeed = gameObject.GetComponent<RCCCarControllerV2>().maxspeed;
         enginetorque = gameObject.GetComponent<RCCCarControllerV2>().engineTorque;
         MainCamera = GameObject.Find("RCCMainCamera");
-        this.UIController = GameObject.Find("LevelManager");
+        levelManager = GameObject.Find("LevelManager");
         NosBoost = GameObject.Find("NosBoost");
         NosBoost.SetActive(false);
         PlayerCar = GameObject.Find("PlayerCar");
@@ -106,7 +106,7 @@ public class PlayerCarExtraEffects : MonoBehaviour {
                 MainCamera.GetComponent<MotionBlur>().enabled = true;
                 if (PlayerPrefs.GetString("SoundStatus") == string.Empty || PlayerPrefs.GetString("SoundStatus") == "ON")
                 {
-                    this.UIController.GetComponent<AudioSource>().enabled = true;
+                    levelManager.GetComponent<AudioSource>().enabled = true;
                 }
                 gameObject.GetComponent<RCCCarControllerV2>().maxspeed = 300f;
                 gameObject.GetComponent<RCCCarControllerV2>().engineTorque = 4500f;
@@ -120,8 +120,8 @@ public class PlayerCarExtraEffects : MonoBehaviour {
                 MainCamera.GetComponent<MotionBlur>().enabled = false;
                 if (PlayerPrefs.GetString("SoundStatus") == string.Empty || PlayerPrefs.GetString("SoundStatus") == "ON")
                 {
-                    this.UIController.GetComponent<AudioSource>().Stop();
-                    this.UIController.GetComponent<AudioSource>().enabled = false;
+                    levelManager.GetComponent<AudioSource>().Stop();
+                    levelManager.GetComponent<AudioSource>().enabled = false;
                 }
                 gameObject.GetComponent<RCCCarControllerV2>().engineTorque = enginetorque;
                 gameObject.GetComponent<RCCCarControllerV2>().maxspeed = maxspeed;
@@ -136,7 +136,7 @@ public class PlayerCarExtraEffects : MonoBehaviour {
              MainCamera.GetComponent<MotionBlur>().enabled = false;
              if (PlayerPrefs.GetString("SoundStatus") == string.Empty || PlayerPrefs.GetString("SoundStatus") == "ON")
              {
-                 this.UIController.GetComponent<AudioSource>().enabled = false;
+                 levelManager.GetComponent<AudioSource>().enabled = false;
              }
             gameObject.GetComponent<RCCCarControllerV2>().engineTorque = enginetorque;
             gameObject.GetComponent<RCCCarControllerV2>().maxspeed = maxspeed;
