@@ -10,7 +10,7 @@ public class opponentRespawn : MonoBehaviour {
 		// Reads spawnPoints[0] before the array is replaced by the tag search, so the inspector
 		// array must not be empty.
 		curentSpawnPoint = spawnPoints [0];
-		playerCar = gameObject;
+		opponentCar = gameObject;
 		
 		spawnPoints = GameObject.FindGameObjectsWithTag ("Respawn");
 	}
@@ -28,13 +28,13 @@ public class opponentRespawn : MonoBehaviour {
 			
 			// Linear search for the minimum distance; the car is moved only on the final pass.
 			if (a == 0) {//first time checking for one position
-				currentMinDistance = Vector3.Distance (spawnPoints[0].transform.position, playerCar.transform.position);//first position is the starting minimum distance
+				currentMinDistance = Vector3.Distance (spawnPoints[0].transform.position, opponentCar.transform.position);//first position is the starting minimum distance
 				curentSpawnPoint = spawnPoints[0];
 				
 			}
-			if (a > 0 || spawnPoints.Length == 1) {//a begins from 1 to check other respawns distance from player, or is 0 when there is only one
+			if (a > 0 || spawnPoints.Length == 1) {//a begins from 1 to check other respawns distance from the car, or is 0 when there is only one
 				
-				currentDistance = Vector3.Distance (spawnPoints[a].transform.position, playerCar.transform.position);
+				currentDistance = Vector3.Distance (spawnPoints[a].transform.position, opponentCar.transform.position);
 				
 				if (currentDistance < currentMinDistance) {//updating min distance with new smaller distance and giving this position to respawn
 					currentMinDistance = 	currentDistance;
@@ -48,12 +48,12 @@ public class opponentRespawn : MonoBehaviour {
 					
 					// Lifts the car one unit above the point so it does not drop into the ground.
 					respawnPosition = new Vector3 (curentSpawnPoint.transform.position.x, curentSpawnPoint.transform.position.y + 1, curentSpawnPoint.transform.position.z);
-					playerCar.transform.position = respawnPosition;
+					opponentCar.transform.position = respawnPosition;
 					
 					
 					// Faces the spawn point's direction, turned 30 degrees to the left.
 					rotation = Quaternion.Euler (curentSpawnPoint.transform.eulerAngles.x, curentSpawnPoint.transform.eulerAngles.y - 30, curentSpawnPoint.transform.eulerAngles.z);
-					playerCar.transform.rotation = rotation;
+					opponentCar.transform.rotation = rotation;
 					
 				}
 				
@@ -67,7 +67,7 @@ public class opponentRespawn : MonoBehaviour {
 	private float currentMinDistance;
 	private float currentDistance;
 	private GameObject curentSpawnPoint;
-	GameObject playerCar;
+	GameObject opponentCar;
 	Quaternion rotation;
 	Vector3 respawnPosition;
 	
