@@ -10,8 +10,8 @@ public class LocalizationManager
     private const string chinese = "zh";
     private const string english = "en";
     public string language = chinese;
-    private Dictionary<string, string> dic1 = new Dictionary<string, string>();
-    private Dictionary<string, string> dic2 = new Dictionary<string, string>();
+    private Dictionary<string, string> chineseDic = new Dictionary<string, string>();
+    private Dictionary<string, string> englishDic = new Dictionary<string, string>();
     public LocalizationManager()
     {
         TextAsset text = Resources.Load<TextAsset>(chinese);
@@ -26,8 +26,8 @@ public class LocalizationManager
             }
             // Lines are key=value. Only the first two parts are kept, so a value with another '='
             // gets cut, and a line with no '=' throws. A duplicate key throws in Add.
-            var dictionary_ = content.Split('=');
-            dic1.Add(dictionary_[0], dictionary_[1]);
+            var keyValue = content.Split('=');
+            chineseDic.Add(keyValue[0], keyValue[1]);
         }
 
         TextAsset text2 = Resources.Load<TextAsset>(english);
@@ -39,8 +39,8 @@ public class LocalizationManager
             {
                 continue;
             }
-            var dictionary_ = content.Split('=');
-            dic2.Add(dictionary_[0], dictionary_[1]);
+            var keyValue = content.Split('=');
+            englishDic.Add(keyValue[0], keyValue[1]);
         }
     }
 
@@ -71,23 +71,23 @@ public class LocalizationManager
         // Every language other than zh reads the English table.
         if (language == chinese)
         {
-            if (!dic1.ContainsKey(key))
+            if (!chineseDic.ContainsKey(key))
             {
                 // Returns null when the key is missing in the current language.
                 return null;
             }
             string str = null;
-            dic1.TryGetValue(key, out str);
+            chineseDic.TryGetValue(key, out str);
             return str;
         }
         else
         {
-            if (!dic2.ContainsKey(key))
+            if (!englishDic.ContainsKey(key))
             {
                 return null;
             }
             string str = null;
-            dic2.TryGetValue(key, out str);
+            englishDic.TryGetValue(key, out str);
             return str;
         }
     }
