@@ -71,7 +71,7 @@ public class PlayerScript : MonoBehaviour {
 				playerCheckPoint = 0;
 				
 				if(playerLap <= totalLaps){
-					raceManager.GetComponent<RaceManager>().currentLapText.text = (playerLap) + string.Empty;
+					raceManager.GetComponent<RaceManager>().currentLapText.text = playerLap + string.Empty;
 				}
 				
 			}

@@ -132,7 +132,7 @@ public class RaceManager : MonoBehaviour {
 			}
 		}
 		
-		positionText.text = position + string.Empty + "/" + (totalOpponents + 1);
+		positionText.text = position + "/" + (totalOpponents + 1);
 	}
 	
 	

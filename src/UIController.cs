@@ -31,7 +31,7 @@ public class UIController : MonoBehaviour {
 
 		// Keeps the screen awake during play, since tilt control gives no touch input to reset the
 		// sleep timer.
-		Screen.sleepTimeout = (int) SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		// Resets the time scale because the pause, fail and complete screens leave it at 0 and it
 		// carries over into the next scene.
 		Time.timeScale = 1;
