@@ -53,19 +53,19 @@ public class LevelManager : MonoBehaviour {
 		// RaceManager.totalTime.
 		switch(Application.loadedLevelName){
 		case "Level1" :
-			DescText.text = "Reach the finish line in 80" + " " + "Seconds";
+			DescText.text = "Reach the finish line in 80 Seconds";
 			break;
 		case "Level2" :
-			DescText.text = "Reach the finish line in 120" + " " + "Seconds";
+			DescText.text = "Reach the finish line in 120 Seconds";
 			break;
 		case "Level3" :
-			DescText.text = "Reach the finish line in 180" + " " + "Seconds";
+			DescText.text = "Reach the finish line in 180 Seconds";
 			break;
 		case "Level4" :
-			DescText.text = "Reach the finish line in 200" + " " + "Seconds";
+			DescText.text = "Reach the finish line in 200 Seconds";
 			break;
 		case "Level5" :
-			DescText.text = "Reach the finish line in 100" + " " + "Seconds";
+			DescText.text = "Reach the finish line in 100 Seconds";
 			break;
 		}
 	}
